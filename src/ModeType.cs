@@ -1,0 +1,3 @@
+public enum ModeType {
+    One, Two, Timer, No
+}
