@@ -24,10 +24,6 @@ public class GameViewPresenter : PanelBase<GameViewPresenter> {
     public Image imgFull;
     public GameObject jieTuObj;
 
-    /// <summary>
-    /// Each AddEventAlways call adds another EventTriggerListener component, so listing a button
-    /// twice attaches a second listener.
-    /// </summary>
     protected override void Awake() {
         base.Awake();
         AddEventAlways(btnSteerLeft);
@@ -42,7 +38,7 @@ public class GameViewPresenter : PanelBase<GameViewPresenter> {
         AddEventAlways(btnThrottleA);
 
         AddEventAlways(btnBrakeA_gas);
-        AddEventAlways(btnThrottleG);
+        AddEventAlways(btnBrakeA);
 
         // Horn, pause and camera act on a click, not on a hold.
         RegisterBtn(btnHorn, OnBtnHornClick);
@@ -182,12 +178,7 @@ public class GameViewPresenter : PanelBase<GameViewPresenter> {
             case "btnBrakeA_gas":
                 InputSystem.Instance.Brake(b);
                 break;
-            // btnBrakeA1 and btnBrakeA2 are matched by name only; no button field here carries
-            // those names.
-            case "btnBrakeA1":
-                InputSystem.Instance.Brake(b);
-                break;
-            case "btnBrakeA2":
+            case "btnBrakeA":
                 InputSystem.Instance.Brake(b);
                 break;
             case "btnThrottleG":
