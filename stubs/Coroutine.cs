@@ -7,6 +7,5 @@ namespace UnityEngine {
         internal IEnumerator routine;
         internal float resumeAt;
         internal int frame = -1;
-        internal bool done;
     }
 }
