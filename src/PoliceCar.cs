@@ -28,6 +28,7 @@ public class PoliceCar : MonoBehaviour
 
 	bool b;
 	bool change;
+	bool blocked;
 	float  t;
 	Quaternion target;
 	public LineCarControl  player;
@@ -48,15 +49,17 @@ public class PoliceCar : MonoBehaviour
 		if (transform.position.z > player.transform.position.z + d) {
 			// Ahead of the player it eases toward 2 below the player's speed, and drops toward 5
 			// if a short 10-unit ray finds something in any lane.
-			float _speed = player.speed-2;
+			float _speed = blocked ? 5 : player.speed-2;
 			if (t > .1f) {
 				t = 0;
+				blocked = false;
 				for (int i = 0; i < rayPoint.Length; i++) {
 
-					// This loop runs over rayPoint but indexes roadWays and hit, so it needs
-					// rayPoint no longer than either (hit has 4).
-					if (Physics.Raycast (roadWays [i].position, Vector3.forward, out hit[i], 10, lm)) {
+					// This loop runs over rayPoint but indexes roadWays, so it needs rayPoint no
+					// longer than roadWays.
+					if (Physics.Raycast (roadWays [i].position, Vector3.forward, out _, 10, lm)) {
 						_speed = 5;
+						blocked = true;
 						break;
 					}
 				}
@@ -94,7 +97,7 @@ public class PoliceCar : MonoBehaviour
 	int Calu()
 	{
 
-		// A lane whose ray missed keeps the distance from its last hit, or 0 if it never hit.
+		// A lane whose last ray missed counts as open for the ray's whole 1000 units.
 		float max = hit [0].distance;
 
 		int id = 0;
@@ -157,6 +160,8 @@ public class PoliceCar : MonoBehaviour
 
 			if( Physics.Raycast (roadWays[i].position, Vector3.forward, out hit[i], 1000,lm) ){
 				Debug.DrawRay (roadWays [i].position, Vector3.forward * hit[i].distance, Color.red);
+			} else {
+				hit[i].distance = 1000;
 			}
 		}
 	}

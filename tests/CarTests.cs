@@ -74,9 +74,27 @@ public class CarTests {
     [Fact]
     public void PoliceTakesTheLaneWhoseRayHitsFarthest() {
         Game.Race();
-        Game.Car.transform.position = new Vector3(4.5f, 0, 0);
+        Game.Car.transform.position = new Vector3(-4.5f, 0, 0);
         Game.Run(20);
-        Assert.Equal(3, Game.Police.roadId);
-        Assert.Equal(4.5f, Game.Police.gotoRoad);
+        Assert.Equal(1, Game.Police.roadId);
+        Assert.Equal(-1.5f, Game.Police.gotoRoad);
+    }
+
+    [Fact]
+    public void PoliceAheadBrakesForALaneBlockedNearbyAndKeepsItsLaneChoice() {
+        Game.Race();
+        Game.Run(10);
+        PoliceCar police = Game.Police;
+        GameObject block = new GameObject("block");
+        block.layer = Scenes.PlayerLayer;
+        block.AddComponent<BoxCollider>();
+        block.transform.position = GamePlay.Instance.roadWay[3].position + new Vector3(0, 0, 5);
+        Game.Car.speed = 40;
+        Game.Press("btnThrottleG");
+        police.transform.position = new Vector3(-1.5f, 0, 20);
+        police.speed = 40;
+        Game.Run(25);
+        Assert.InRange(police.speed, 20, 30);
+        Assert.Equal(0, police.roadId);
     }
 }
