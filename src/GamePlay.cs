@@ -70,10 +70,8 @@ public class GamePlay : MonoBehaviour {
 
 		InputSystem.Instance.enabled = true;
 
-		// This dereferences Instance before the null check below, so a missing SoundManager throws
-		// here.
-		SoundManager.Instance.StopBGM ();
 		if (SoundManager.Instance!=null) {
+			SoundManager.Instance.StopBGM ();
 			SoundManager.Instance.PlayBGM ("BGM2");
 		}
 	}
