@@ -145,6 +145,7 @@ public class MapViewPresenter : PanelBase<MapViewPresenter>, IGetCoinsUpdate {
         // Back first returns from mode to map, and only closes the panel when the map step is
         // showing.
         if (imgType.gameObject.activeSelf) {
+            txtBiaoTi.text = "MAP SELECTION";
             imgScene.gameObject.SetActive(true);
             imgType.gameObject.SetActive(false);
         } else {
