@@ -73,8 +73,8 @@ public class GameViewPresenter : PanelBase<GameViewPresenter> {
         HidePanel();
         // Turns off every AudioSource in the scene except the button source, so the pause menu
         // click can still be heard.
-        var xxx = FindObjectsOfType<AudioSource>();
-        foreach (var item in xxx) {
+        var audioSources = FindObjectsOfType<AudioSource>();
+        foreach (var item in audioSources) {
             if (item == SoundManager.Instance.btnAudioSource) {
                 item.enabled = true;
             } else {
@@ -158,53 +158,53 @@ public class GameViewPresenter : PanelBase<GameViewPresenter> {
     /// Matches on the GameObject name, so renaming a button in the scene silently cuts off its
     /// input.
     /// </summary>
-    private void BtnAlways(UnityEngine.GameObject go, bool b) {
+    private void BtnAlways(GameObject go, bool pressed) {
         switch (go.name) {
             case "btnSteerLeft":
-                InputSystem.Instance.left = b;
+                InputSystem.Instance.left = pressed;
                 break;
             case "btnSteerRight":
-                InputSystem.Instance.right = b;
+                InputSystem.Instance.right = pressed;
                 break;
             case "btnBrakeW":                
-                InputSystem.Instance.Brake(b);
+                InputSystem.Instance.Brake(pressed);
                 break;
             case "btnBrakeG":
-                InputSystem.Instance.Brake(b);
+                InputSystem.Instance.Brake(pressed);
                 break;
             case "btnBrakeG_gas":
-                InputSystem.Instance.Brake(b);
+                InputSystem.Instance.Brake(pressed);
                 break;
             case "btnBrakeA_gas":
-                InputSystem.Instance.Brake(b);
+                InputSystem.Instance.Brake(pressed);
                 break;
             case "btnBrakeA":
-                InputSystem.Instance.Brake(b);
+                InputSystem.Instance.Brake(pressed);
                 break;
             case "btnThrottleG":
-                InputSystem.Instance.Accel(b);
+                InputSystem.Instance.Accel(pressed);
                 break;
             case "btnThrottleW":
-                InputSystem.Instance.Accel(b);
+                InputSystem.Instance.Accel(pressed);
                 break;
             case "btnThrottleA":
-                InputSystem.Instance.Accel(b);
+                InputSystem.Instance.Accel(pressed);
                 break;
             case "btnFull":
-                UseFull(b);
+                UseFull(pressed);
                 break;
             default:
                 break;
         }
     }
 
-    private void OnUpAlways(UnityEngine.GameObject go) {
+    private void OnUpAlways(GameObject go) {
         BtnAlways(go, false);
     }
-    private void OnDownAlways(UnityEngine.GameObject go) {
+    private void OnDownAlways(GameObject go) {
         BtnAlways(go, true);
     }
-    private void OnDownOnly(UnityEngine.GameObject go) {
+    private void OnDownOnly(GameObject go) {
         switch (go.name) {
             default:
                 break;
