@@ -34,7 +34,7 @@ public class HandAniController : MonoBehaviour {
 	/// </summary>
 	public bool ret;
 
-	private bool b;
+	private bool shifting;
 	void Update (){
 		if (ret) {
 			return;
@@ -50,14 +50,14 @@ public class HandAniController : MonoBehaviour {
 
 		// gearInput starts at 1 and counts down, so the shift ends about 0.25 s later, when it
 		// passes below 0.75.
-		if (b) {
+		if (shifting) {
 			
 			gearInput -= Time.deltaTime;
 			if (gearInput < 0.75f) {
 				animator.SetBool (driverShiftingGearParameter, false);
 
 
-				b = false;
+				shifting = false;
 
 				// The car is told the gear changed only as the shift animation ends, along with
 				// the gear sound.
@@ -76,7 +76,7 @@ public class HandAniController : MonoBehaviour {
         gearInput = 1f;
 
 
-		b = true;
+		shifting = true;
 	}
 
 

@@ -24,7 +24,7 @@ public class LineCarAudio : MonoBehaviour
 
     }
 
-    WaitForSeconds ws = new WaitForSeconds(0.1f);
+    WaitForSeconds dipTime = new WaitForSeconds(0.1f);
     // Update is called once per frame
     void Update()
     {
@@ -51,26 +51,26 @@ public class LineCarAudio : MonoBehaviour
 
     }
 
-    IEnumerator Chanage()
+    IEnumerator DipVolume()
     {
         // Drops the volume by a quarter for 0.1 s, then restores it. Overlapping calls still end
         // back where they started.
         source.volume -= 1f / 4f;
-        yield return ws;
+        yield return dipTime;
         source.volume += 1f / 4f;
     }
-    public void OnGearChange(int gare, bool up)
+    public void OnGearChange(int gear, bool up)
     {
         if (up)
         {
             // Moving into first gear is not an upshift, so it gets no dip.
-            if (gare != 1)
+            if (gear != 1)
             {
-                StartCoroutine(Chanage());
+                StartCoroutine(DipVolume());
             }
         }
         // Gears outside 1 to 5 keep the last multiplier.
-        switch (gare)
+        switch (gear)
         {
             case 1:
                 pitchMultiplier = 0.6f;
