@@ -29,7 +29,7 @@ public class PoliceCar : MonoBehaviour
 	bool b;
 	bool change;
 	bool blocked;
-	float  t;
+	float  rayTimer;
 	Quaternion target;
 	public LineCarControl  player;
 	float steer;
@@ -42,32 +42,32 @@ public class PoliceCar : MonoBehaviour
 	}
     private void FixedUpdate()
     {
-		t += Time.deltaTime;
+		rayTimer += Time.deltaTime;
 
-		// d is 10 while behind and 0 once ahead, so the car must pull 10 units past the player
-		// before it switches to the ahead branch.
-		if (transform.position.z > player.transform.position.z + d) {
+		// aheadMargin is 10 while behind and 0 once ahead, so the car must pull 10 units past the
+		// player before it switches to the ahead branch.
+		if (transform.position.z > player.transform.position.z + aheadMargin) {
 			// Ahead of the player it eases toward 2 below the player's speed, and drops toward 5
 			// if a short 10-unit ray finds something in any lane.
-			float _speed = blocked ? 5 : player.speed-2;
-			if (t > .1f) {
-				t = 0;
+			float targetSpeed = blocked ? 5 : player.speed-2;
+			if (rayTimer > .1f) {
+				rayTimer = 0;
 				blocked = false;
 				for (int i = 0; i < rayPoint.Length; i++) {
 
 					// This loop runs over rayPoint but indexes roadWays, so it needs rayPoint no
 					// longer than roadWays.
 					if (Physics.Raycast (roadWays [i].position, Vector3.forward, out _, 10, lm)) {
-						_speed = 5;
+						targetSpeed = 5;
 						blocked = true;
 						break;
 					}
 				}
 			}
-			speed = Mathf.Lerp (speed, _speed, Time.deltaTime);
-			d = 0;
+			speed = Mathf.Lerp (speed, targetSpeed, Time.deltaTime);
+			aheadMargin = 0;
 		} else {
-			d = 10;
+			aheadMargin = 10;
 			speed += Time.deltaTime * 5f;
 
 			Vector3 v = transform.position;
@@ -76,14 +76,14 @@ public class PoliceCar : MonoBehaviour
 			v.z = transform.position.z - 2f;
 			road.position = v;
 			
-			if (t > .1f) {
-				t = 0;
+			if (rayTimer > .1f) {
+				rayTimer = 0;
 
 				RayHit ();
 			}
 
 		}
-		Calu ();
+		PickOpenLane ();
 
 		Move();
     }
@@ -94,7 +94,7 @@ public class PoliceCar : MonoBehaviour
 	/// Picks the lane whose last hit is farthest away, that is the most open lane, and sets
 	/// gotoRoad to that lane's x. When all distances tie, lane 0 wins.
 	/// </summary>
-	int Calu()
+	int PickOpenLane()
 	{
 
 		// A lane whose last ray missed counts as open for the ray's whole 1000 units.
@@ -117,7 +117,7 @@ public class PoliceCar : MonoBehaviour
 	}
 
 	float dis;
-	float d = 10;
+	float aheadMargin = 10;
 
 	void Move()
 	{
