@@ -378,10 +378,9 @@ public class MapViewPresenter : PanelBase<MapViewPresenter>, IGetCoinsUpdate {
         if (showAni) {
             // Buttons start half a screen width to the right of where they rest, then slide in
             // with staggered delays.
-            float f = -Screen.width / 2;
-            Vector3 rr = new Vector3(f, 0, 0);
-            btnMap0.transform.localPosition = btnMap0RctPos - rr;
-            btnMap1.transform.localPosition = btnMap1RctPos - rr;
+            Vector3 offset = new Vector3(-Screen.width / 2, 0, 0);
+            btnMap0.transform.localPosition = btnMap0RctPos - offset;
+            btnMap1.transform.localPosition = btnMap1RctPos - offset;
 
             UIAnimation.Instance.TransfromPosition(btnMap0.transform, btnMap0.transform.localPosition, btnMap0RctPos, 0.3f, 0);
             UIAnimation.Instance.TransfromPosition(btnMap1.transform, btnMap1.transform.localPosition, btnMap1RctPos, 0.3f, 0.01f);
@@ -403,12 +402,11 @@ public class MapViewPresenter : PanelBase<MapViewPresenter>, IGetCoinsUpdate {
 
 
         if (showAni) {
-            float f = -Screen.width / 2;
-            Vector3 rr = new Vector3(f, 0, 0);
-            btnType0.transform.localPosition = btnType0RctPos - rr;
-            btnType1.transform.localPosition = btnType1RctPos - rr;
-            btnType2.transform.localPosition = btnType2RctPos - rr;
-            btnType3.transform.localPosition = btnType3RctPos - rr;
+            Vector3 offset = new Vector3(-Screen.width / 2, 0, 0);
+            btnType0.transform.localPosition = btnType0RctPos - offset;
+            btnType1.transform.localPosition = btnType1RctPos - offset;
+            btnType2.transform.localPosition = btnType2RctPos - offset;
+            btnType3.transform.localPosition = btnType3RctPos - offset;
             UIAnimation.Instance.TransfromPosition(btnType0.transform, btnType0.transform.localPosition, btnType0RctPos, 0.3f, 0);
             UIAnimation.Instance.TransfromPosition(btnType1.transform, btnType1.transform.localPosition, btnType1RctPos, 0.3f, 0.01f);
             UIAnimation.Instance.TransfromPosition(btnType2.transform, btnType2.transform.localPosition, btnType2RctPos, 0.3f, 0.03f);
@@ -448,11 +446,11 @@ public class MapViewPresenter : PanelBase<MapViewPresenter>, IGetCoinsUpdate {
                 txtMapPricesCoin[i].text = MapManager.Instance.mapList[i].Price.ToString();
             } else {
                 btnLockeds[i].gameObject.SetActive(false);
-                MapUnLockAni a= btnLockeds[i].transform.parent.GetComponent<MapUnLockAni>();
+                MapUnLockAni unLockAni = btnLockeds[i].transform.parent.GetComponent<MapUnLockAni>();
                 // An already unlocked map is shown in the state the unlock animation ends in,
                 // without playing it.
-                a.UpRectTransform.sizeDelta = new Vector2(a.UpRectTransform.sizeDelta.x, 33.3f);
-                a.DownRectTransform.gameObject.SetActive(false);
+                unLockAni.UpRectTransform.sizeDelta = new Vector2(unLockAni.UpRectTransform.sizeDelta.x, 33.3f);
+                unLockAni.DownRectTransform.gameObject.SetActive(false);
             }
         }
     }
