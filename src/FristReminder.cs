@@ -18,7 +18,7 @@ public class FristReminder : MonoBehaviour {
 
 	float timer = 0;
 
-	float i = 0.5F;
+	float controlTipTime = 0.5F;
 
 	void Awake()
 	{
@@ -45,7 +45,7 @@ public class FristReminder : MonoBehaviour {
 	{
 		
 		// timer and the show flags are set here, but nothing in this class reads them.
-		timer = i;
+		timer = controlTipTime;
 
 		showInput = false;
 		showControl = true;

@@ -24,7 +24,7 @@ public class GameInfoViewPresenter : PanelBase<GameInfoViewPresenter>
 	public Image imgOverTake;
 	public Image imgComboTime;
 	public Image imgErrorRoad;
-	private Vector3 temp = Vector3.zero;
+	private Vector3 indicAngles = Vector3.zero;
 	private Vector3 pos0;
 	private Vector3 pos1;
 	public ScoreAni LeftScoreAni;
@@ -122,8 +122,8 @@ public class GameInfoViewPresenter : PanelBase<GameInfoViewPresenter>
 		txtCurrentSpeed.text = speed.ToString ("00");
 		// Maps 0 to 150 onto a needle angle of 165 to 10 degrees; 75 gives 87.5. Lerp clamps, so
 		// speeds above 150 stay at 10.
-		temp.z = Mathf.Lerp (165f, 10f, speed/150);
-		imgIndic.transform.localEulerAngles = temp;
+		indicAngles.z = Mathf.Lerp (165f, 10f, speed/150);
+		imgIndic.transform.localEulerAngles = indicAngles;
 
 	}
 	public void UpdateDistance(float distance)
