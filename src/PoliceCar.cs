@@ -49,7 +49,6 @@ public class PoliceCar : MonoBehaviour
 		if (transform.position.z > player.transform.position.z + aheadMargin) {
 			// Ahead of the player it eases toward 2 below the player's speed, and drops toward 5
 			// if a short 10-unit ray finds something in any lane.
-			float targetSpeed = blocked ? 5 : player.speed-2;
 			if (rayTimer > .1f) {
 				rayTimer = 0;
 				blocked = false;
@@ -58,12 +57,12 @@ public class PoliceCar : MonoBehaviour
 					// This loop runs over rayPoint but indexes roadWays, so it needs rayPoint no
 					// longer than roadWays.
 					if (Physics.Raycast (roadWays [i].position, Vector3.forward, out _, 10, lm)) {
-						targetSpeed = 5;
 						blocked = true;
 						break;
 					}
 				}
 			}
+			float targetSpeed = blocked ? 5 : player.speed-2;
 			speed = Mathf.Lerp (speed, targetSpeed, Time.deltaTime);
 			aheadMargin = 0;
 		} else {
